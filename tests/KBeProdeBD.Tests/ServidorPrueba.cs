@@ -1,0 +1,58 @@
+namespace KBeProdeBD.Tests
+{
+    using System;
+    using System.ServiceModel;
+    using Xunit;
+
+    /// <summary>
+    /// Abre el servidor sustituto en un puerto de localhost para cada prueba de la clase; cada
+    /// clase usa su propio puerto para poder correr junto a las demas.
+    /// </summary>
+    public abstract class ServidorPrueba : IDisposable
+    {
+        readonly int puerto;
+        ServiceHost host;
+
+        protected ServidorPrueba(int puerto)
+        {
+            this.puerto = puerto;
+            host = KBeProdeWCF.Program.Abrir(puerto);
+        }
+
+        /// <summary>
+        /// Un KBeProde conectado al servidor, sin ingresar.
+        /// </summary>
+        protected KBeProde Nuevo()
+        {
+            KBeProde kbeprode = new KBeProde();
+            kbeprode.Set_Appserver("localhost", puerto.ToString());
+            return kbeprode;
+        }
+
+        /// <summary>
+        /// Un KBeProde conectado e ingresado con ProgramLogin.
+        /// </summary>
+        protected KBeProde Conectar()
+        {
+            KBeProde kbeprode = Nuevo();
+            object datos;
+            string error;
+            Assert.Equal(0, kbeprode.ProgramLogin(new object[] { "usuario", "clave" }, out datos, out error));
+            return kbeprode;
+        }
+
+        /// <summary>
+        /// Cierra el host y abre otro en el mismo puerto: las sesiones abiertas se pierden.
+        /// </summary>
+        protected void Reiniciar()
+        {
+            host.Abort();
+            host = KBeProdeWCF.Program.Abrir(puerto);
+        }
+
+        public void Dispose()
+        {
+            host.Abort();
+        }
+    }
+}
