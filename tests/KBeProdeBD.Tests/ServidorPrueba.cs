@@ -10,13 +10,22 @@ namespace KBeProdeBD.Tests
     /// </summary>
     public abstract class ServidorPrueba : IDisposable
     {
+        /// <summary>
+        /// Mono lee la configuracion de WCF sin sincronizar al crear el primer host o canal; las
+        /// clases que corren a la vez los crean de a uno.
+        /// </summary>
+        static readonly object cerrojo = new object();
+
         readonly int puerto;
         ServiceHost host;
 
         protected ServidorPrueba(int puerto)
         {
             this.puerto = puerto;
-            host = KBeProdeWCF.Program.Abrir(puerto);
+            lock (cerrojo)
+            {
+                host = KBeProdeWCF.Program.Abrir(puerto);
+            }
         }
 
         /// <summary>
@@ -25,7 +34,10 @@ namespace KBeProdeBD.Tests
         protected KBeProde Nuevo()
         {
             KBeProde kbeprode = new KBeProde();
-            kbeprode.Set_Appserver("localhost", puerto.ToString());
+            lock (cerrojo)
+            {
+                kbeprode.Set_Appserver("localhost", puerto.ToString());
+            }
             return kbeprode;
         }
 
@@ -47,7 +59,10 @@ namespace KBeProdeBD.Tests
         protected void Reiniciar()
         {
             host.Abort();
-            host = KBeProdeWCF.Program.Abrir(puerto);
+            lock (cerrojo)
+            {
+                host = KBeProdeWCF.Program.Abrir(puerto);
+            }
         }
 
         public void Dispose()
