@@ -25,8 +25,7 @@ namespace KBeProdeWCF
         public static void Main(string[] args)
         {
             int puerto = args.Length > 0 ? int.Parse(args[0]) : 8010;
-            Abrir(puerto);
-            Console.WriteLine("Escuchando en net.tcp://localhost:" + puerto + "/IKBeProdeWCF");
+            Console.WriteLine("Escuchando en " + Abrir(puerto).Description.Endpoints[0].Address);
             Thread.Sleep(Timeout.Infinite);
         }
     }
