@@ -378,8 +378,8 @@ namespace KBeProdeBD
 
         /// <summary>
         /// Rebuilds the channel with the stored endpoint values and logs in again with the stored
-        /// input. Login result 1 means failure and becomes a COMException; a login that catches a
-        /// communication failure returns 0 and therefore passes as success.
+        /// input. Login result 1 means failure, also after a communication failure or timeout, and
+        /// becomes a COMException.
         /// </summary>
         void InicializaServer()
         {
@@ -422,17 +422,17 @@ namespace KBeProdeBD
             }
             catch (System.ServiceModel.CommunicationException cEx)
             {
-                // On communication failures and timeouts, the method returns 0 with the error in
-                // p_txtError and p_data_out set to 0, without throwing.
+                // On communication failures and timeouts, the method returns 1, the failed login,
+                // with the error in p_txtError and p_data_out set to 0, without throwing.
                 p_data_out = 0;
                 p_txtError = cEx.Message;
-                return 0;
+                return 1;
             }
             catch (System.TimeoutException tEx)
             {
                 p_data_out = 0;
                 p_txtError = tEx.Message;
-                return 0;
+                return 1;
             }
             catch (Exception Ex)
             {

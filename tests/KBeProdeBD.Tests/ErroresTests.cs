@@ -62,7 +62,8 @@ namespace KBeProdeBD.Tests
 
             kbeprode = Conectar();
             Reiniciar();
-            Assert.Equal(0, kbeprode.ProgramLogin(new object[] { "usuario", "clave" }, out datos, out error));
+            // Una falla de comunicacion es un ingreso fallido.
+            Assert.Equal(1, kbeprode.ProgramLogin(new object[] { "usuario", "clave" }, out datos, out error));
             Assert.Equal(0, datos);
             Assert.NotEqual("", error);
         }
