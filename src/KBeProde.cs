@@ -806,14 +806,18 @@ namespace KBeProdeBD
 
 
         /// <summary>
-        /// Saves the endpoint values for InicializaServer and replaces the channel; the earlier
-        /// channel is neither closed nor aborted here.
+        /// Saves the endpoint values for InicializaServer and replaces the channel, aborting the
+        /// earlier one.
         /// </summary>
         public void Set_Appserver(string valueA, string valueB)
         {
             g_valueA = valueA;
             g_valueB = valueB;
 
+            if (com != null)
+            {
+                ((IClientChannel)com).Abort();
+            }
             com = new KactusDiscovery.ServiceWrapper<KBeProdeBD.ServiceReference.IKBeProdeWCF>(valueA, valueB).Channel;
         }
 
