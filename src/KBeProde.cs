@@ -62,7 +62,7 @@ namespace KBeProdeBD
                 // instead of a null reference.
                 if (VarValidDatos == null)
                 {
-                    return ((object)System.DBNull.Value);
+                    return System.DBNull.Value;
                 }
                 else
                 {
@@ -86,7 +86,7 @@ namespace KBeProdeBD
                 VarValidDatos = com.AS_ApplyUpdates(ProviderName, Delta, MaxErrors, out ErrorCount, ref OwnerData);
                 if (VarValidDatos == null)
                 {
-                    return ((object)System.DBNull.Value);
+                    return System.DBNull.Value;
                 }
                 else
                 {
@@ -104,7 +104,7 @@ namespace KBeProdeBD
                 VarValidDatos = com.AS_ApplyUpdates(ProviderName, Delta, MaxErrors, out ErrorCount, ref OwnerData);
                 if (VarValidDatos == null)
                 {
-                    return ((object)System.DBNull.Value);
+                    return System.DBNull.Value;
                 }
                 else
                 {
